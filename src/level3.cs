@@ -69,9 +69,8 @@ public class level3 : MonoBehaviour
         }
         else
         {
-            // After a win or loss the area is eased toward a 90 degree roll, starting from this
-            // object's angles rather than imgWF's.
-            imgWF.transform.eulerAngles = Vector3.Lerp(transform.eulerAngles, Vector3.forward * 90, Time.deltaTime);
+            // After a win or loss the area is eased from its own angles toward a 90 degree roll.
+            imgWF.transform.eulerAngles = Vector3.Lerp(imgWF.transform.eulerAngles, Vector3.forward * 90, Time.deltaTime);
         }
     }
 
