@@ -70,7 +70,7 @@ public class level5 : MonoBehaviour
             }
             timer += Time.deltaTime;
             // Before 1.5 s the ball eases toward cup 0's start; from 1.5 to 2 s cups 0 and 2 both
-            // sit at cup 1's spot and the ball jumps under the cap; after 2 s the cups return and
+            // sit at cup 1's spot and the ball jumps under the cap; after 2 s the cups return once and
             // img is hidden.
             if (timer < 1.5f)
             {
@@ -83,7 +83,7 @@ public class level5 : MonoBehaviour
                 btnCup[2].transform.localPosition = startPos[1];
                 imgBall.transform.localPosition = startPos[3];
             }
-            else
+            else if (img.activeSelf)
             {
                 btnCup[0].transform.localPosition = startPos[0];
                 btnCup[2].transform.localPosition = startPos[2];

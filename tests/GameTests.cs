@@ -132,7 +132,9 @@ public class GameTests
     {
         Start(5);
         Assert.Contains("position=(960, 308, 0)", Run("click btnLevel5", "wait 2.5", "click btnCup2", "click btnCup2", "show btnCup2"));
-        Assert.Contains("position=(960, 300, 0)", Run("click btnCup3", "show btnCup2"));
+        string shown = Run("click btnCup3", "show btnCup2", "show btnCup3");
+        Assert.Contains("btnCup2 active=True position=(960, 300, 0)", shown);
+        Assert.Contains("btnCup3 active=True position=(1320, 308, 0)", shown);
     }
 
     [Fact]
