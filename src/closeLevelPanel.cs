@@ -78,8 +78,8 @@ public class closeLevelPanel : BasePanel
                 btnLevel[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("levelPic/close/" + (i + 1).ToString());
             }
             // A copy per loop pass lets each listener keep its own level number.
-            int ref1 = b[i];
-            btnLevel[i].onClick.AddListener(() => { LevelClick(ref1); });
+            int levelIndex = b[i];
+            btnLevel[i].onClick.AddListener(() => { LevelClick(levelIndex); });
         }
 
     }

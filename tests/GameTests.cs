@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each job through the example's scene and typed commands, then the rules it rests on.</summary>
+/// <summary>The level select and each level, played through the example's scene and typed commands, then the rules they rest on.</summary>
 public class GameTests
 {
     /// <summary>Starts the scene with the given levels (numbered from 1) stored as unlocked.</summary>
